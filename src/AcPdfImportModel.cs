@@ -1,9 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using Autodesk.AutoCAD.Underlay.PdfImport;
-using Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.ApplicationServices;
 
 unsafe internal class AcPdfImportModel : IImportModel, IDisposable
 {

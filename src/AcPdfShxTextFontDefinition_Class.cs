@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Autodesk.AutoCAD.Underlay.PdfShxText;
-using Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.ApplicationServices;
 using System.Windows.Media.Imaging;
 using System.ComponentModel;
 
@@ -65,6 +62,12 @@ unsafe internal partial class AcPdfShxTextFontDefinition : IFontDefinition, IDis
             }
             this.m_sortKey = string.Format("{0}-{1}", str1, str);
             GC.KeepAlive(this);
+        }
+
+        // Oup:void Inp:AcPdfShxText::FontDef* fd, bool isEnabled
+        public FontDefImp(AcPdfShxText.FontDef* fd, bool isEnabled)
+            : this(new string(fd->m_bigFontName), new string(fd->m_bigFontPath), new string(fd->m_cacheDwgPath), isEnabled, new string(fd->m_shxFontName), new string(fd->m_shxFontPath))
+        {
         }
 
         public FontDefImp()

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Autodesk.AutoCAD.Underlay.PdfShxText;
-using Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.ApplicationServices;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Security.AccessControl;
@@ -36,6 +33,23 @@ unsafe internal partial class AcPdfShxTextViewModel : ISettingsModel, IDisposabl
             this.m_propertyChanged = null;
             this.m_sampleText = null;
             this.m_settings = settingsManager;
+        }
+
+        // Oup:void 
+        public void rebuild()
+        {
+            this.m_definitions.Clear();
+            std.bw* definitions = &this.m_settings->m_definitions;
+            AcPdfShxText.FontDefinitionSetting* last = (AcPdfShxText.FontDefinitionSetting*)(*((long*)definitions + 1));
+            for (AcPdfShxText.FontDefinitionSetting* p = Module1.GetDefinitionSettingPtr(definitions); p != last; p++)
+            {
+                this.m_definitions.Add(new AcPdfShxTextFontDefinition(&p->m_fontDef, p->m_isEnabled));
+            }
+            this.m_isCreateTextOnCurrentLayer = this.m_settings->m_isCreateTextOnCurrentLayer;
+            this.m_isBestFontMatch = this.m_settings->m_isBestFontMatch;
+            this.m_sampleText = new string(this.m_settings->m_sampleText);
+            this.m_successThreshold = this.m_settings->m_successThreshold;
+            GC.KeepAlive(this);
         }
 
         // Oup:void 

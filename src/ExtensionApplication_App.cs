@@ -1,16 +1,15 @@
 using System.Runtime.CompilerServices;
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.AutoCAD.ApplicationServices;
-using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.Geometry;
 
 public class ExtensionApplication_App : IExtensionApplication
 {
     public virtual void Initialize()
     {
+        Module1.initializeDwfMarkupHost();
     }
 
     public virtual void Terminate()
     {
+        Module1.termaniateDwfMarkupHost();
     }
 }

@@ -4,9 +4,6 @@ using System.Runtime.CompilerServices;
 using Autodesk.AutoCAD.Underlay.PdfServices;
 using Autodesk.AutoCAD.Underlay.PdfImport;
 
-using Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.Runtime;
 using System.Timers;
 

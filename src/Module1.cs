@@ -46,301 +46,240 @@ internal partial class Module1
    [SecurityCritical()]
    public static extern unsafe void* EncodePointer(void* _Ptr);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("VCRUNTIME140.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern int __CxxQueryExceptionSize();
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("VCRUNTIME140.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe int __CxxDetectRethrow(void* p0);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("VCRUNTIME140.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("VCRUNTIME140.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
-   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void delete(void* p0, ulong p1);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("GDI32.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe int DeleteObject(void* p0);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("VCRUNTIME140.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
 
-   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void xe(void* p0, ulong p1);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("VCRUNTIME140.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void __std_exception_destroy(__std_exception_data* p0);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("VCRUNTIME140.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
-   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    [return: MarshalAs(UnmanagedType.U1)]
    internal static extern unsafe bool acrxLoadReferencedModule(char* p0);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("VCRUNTIME140.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void* __RTDynamicCast(void* p0, int p1, void* p2, void* p3, int p4);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    [return: MarshalAs(UnmanagedType.U1)]
    internal static extern unsafe bool xf(AcRxClass* p0, AcRxClass* p1);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe AcRxDictionary* acrxSysRegistry();
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    [return: MarshalAs(UnmanagedType.U1)]
    internal static extern unsafe bool acrxServiceIsRegistered(char* p0);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void xg(sbyte* p0);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void* @new(ulong p0);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void _invoke_watson(char* p0, char* p1, char* p2, uint p3, ulong p4);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe AcRxClass* xh();
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void* acHeapAlloc(void* p0, ulong p1);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void acHeapFree(void* p0, void* p1);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void xi(CAdUiPathname* p0);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    [return: MarshalAs(UnmanagedType.U1)]
    internal static extern unsafe bool xj(CAdUiPathname* p0, AcString* p1);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void xk(CAdUiPathname* p0, CAdUiPathname* p1);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe AcDbTextStyleTableRecord* xl(AcDbTextStyleTableRecord* p0);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void* xm(ulong p0);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void xn(void* p0);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe Acad.ErrorStatus xo(AcDbTextStyleTableRecord* p0, char* p1);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe CCaptureSnapshot* xp(CCaptureSnapshot* p0);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void xq(CCaptureSnapshot* p0);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe int xr(CCaptureSnapshot* p0, AcTcImage* p1, int p2, int p3, NativeRecord24* p4, int p5, int p6, uint* p7);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe AcDbSymbolUtilities.Services* xs();
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe AcTcImage* xt(AcTcImage* p0);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void xu(AcTcImage* p0);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe int xv(AcTcImage* p0, uint p1, HBITMAP__** p2);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe Acad.ErrorStatus xw(AcDbBlockTableRecord* p0, AcDbObjectId* p1, AcDbEntity* p2);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe Acad.ErrorStatus xx(AcDbSymbolTable* p0, AcDbSymbolTableRecord* p1);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe int* _errno();
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void delete(void* p0);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern void _invalid_parameter_noinfo();
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("USER32.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern uint GetSysColor([MarshalAs(UnmanagedType.I4)] int p0);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe AcDbDatabase* xy(AcDbDatabase* p0, [MarshalAs(UnmanagedType.U1)] bool p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe AcDbObjectId* xz(AcDbDatabase* p0, AcDbObjectId* p1);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe Acad.ErrorStatus ya(AcDbSymbolTableRecord* p0, char* p1);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe Acad.ErrorStatus acdbOpenObject(AcDbEntity** p0, AcDbObjectId p1, AcDb.OpenMode p2, [MarshalAs(UnmanagedType.U1)] bool p3);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe AcDbText* yb(AcDbText* p0);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void* yc(ulong p0);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void yd(void* p0);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe Acad.ErrorStatus ye(AcDbText* p0, AcGePoint3d* p1);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe Acad.ErrorStatus yf(AcDbText* p0, double p1);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe Acad.ErrorStatus yg(AcDbText* p0, double p1);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe Acad.ErrorStatus yh(AcDbText* p0, char* p1);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe Acad.ErrorStatus yi(AcDbText* p0, AcDbObjectId p1);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("VCRUNTIME140.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void* memmove(void* p0, void* p1, ulong p2);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe AcDbObjectId* yj(AcDbObject* p0, AcDbObjectId* p1);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe Acad.ErrorStatus yk(AcDbObject* p0);
 
-   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void yl(AcPdfShxText.FontDef* p0);
 
-   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe AcPdfShxText.FontDefinitionSetting* ym(AcPdfShxText.FontDefinitionSetting* p0, AcPdfShxText.FontDef* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
-   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void yn(AcPdfShxText.ISettingsReader* p0);
 
-   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe IAcPdfShxTextSettings* yo(AcPdfShxText.ISettingsManager* p0);
 
-   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    [return: MarshalAs(UnmanagedType.U1)]
    internal static extern unsafe bool yp(std.bw* p0, std.ca* p1);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe uint acudGetSpecialFolder(AcUdSpecialFolder.Folders p0, char* p1, ulong p2);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern ushort towlower(ushort p0);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe CAdUiPathname* nk(CAdUiPathname* p0);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe PathErr yq(CAdUiPathname* p0, char* p1);
 
-   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe f.SummaryInfo* yr(f.SummaryInfo* p0);
 
-   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void ys(f.SummaryInfo* p0, std.bs* p1);
 
-   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void yt(f.g.__l2.co* p0, AcPdfShxText.AddFontResult* p1);
 
-   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe c.SummaryInfo* yu(c.SummaryInfo* p0);
 
-   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void yv(c.SummaryInfo* p0, std.bx* p1);
 
-   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void yw(c.d.__l2.cw* p0, AcPdfShxText.RemoveFontResult* p1);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("VCRUNTIME140.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
-   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe void* _getFiberPtrId();
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern void _cexit();
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern void Sleep(uint p0);
 
-   [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   [MethodImpl(MethodImplOptions.Unmanaged)]
+   [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern void abort();
 
-   [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern void __security_init_cookie();
 
    internal static unsafe AcPdfBindSettingsDialog* CreateBindSettingsDialog(IAcPdfImportSettings* settings)
@@ -1117,7 +1056,7 @@ internal partial class Module1
    [return: MarshalAs(UnmanagedType.U1)]
    internal static bool HasStoredHandle()
    {
-      return (wv() != null) ? true : false;
+      return (GetStoredHandleValue() != null) ? true : false;
    }
 
    [SecurityCritical]

@@ -1,0 +1,6 @@
+namespace AcDb
+{
+    internal enum OpenMode
+    {
+    }
+}

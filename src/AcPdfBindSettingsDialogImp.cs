@@ -1,0 +1,9 @@
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+
+[StructLayout(LayoutKind.Sequential, Size = 24)]
+[NativeCppClass]
+internal struct AcPdfBindSettingsDialogImp
+{
+    private long _alignment;
+}

@@ -1,0 +1,6 @@
+namespace AcUdSpecialFolder
+{
+    internal enum Folders
+    {
+    }
+}

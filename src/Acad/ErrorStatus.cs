@@ -1,0 +1,6 @@
+namespace Acad
+{
+    internal enum ErrorStatus
+    {
+    }
+}

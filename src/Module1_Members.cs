@@ -1,0 +1,129 @@
+using System.Diagnostics;
+using System.Runtime.InteropServices;
+using System.Security;
+using Autodesk.AutoCAD.Underlay.PdfServices;
+
+internal partial class Module1
+{
+   internal static int kg;
+   internal static bool kd;
+   internal static bool kf;
+   internal static bool ki;
+   internal static bool kl;
+   internal static unsafe delegate*<void>* kx;
+   internal static unsafe delegate*<void>* lb;
+   internal static ulong ky;
+   internal static uint __scrt_native_dllmain_reason;
+   internal static __scrt_native_startup_state __scrt_current_native_startup_state;
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern void wi();
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   [return: MarshalAs(UnmanagedType.U1)]
+   internal static extern bool vn();
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   [return: MarshalAs(UnmanagedType.U1)]
+   internal static extern bool vo();
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern void vr();
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern unsafe void wf(b.LanguageSupport* p0);
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern void _app_exit_callback();
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern void _exit_callback();
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern unsafe AcPdfBindSettingsDialogImp* mi(AcPdfBindSettingsDialogImp* p0, IAcPdfImportSettings* p1);
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern unsafe AcPdfImportDialogImp* na(AcPdfImportDialogImp* p0, IAcPdfImportSettings* p1);
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern unsafe void* mf(ulong p0);
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern void lj();
+
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern unsafe void ng(AcString* p0);
+
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern unsafe char* nh(AcString* p0);
+
+   [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern unsafe int pa(AcString* p0, char* p1);
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern unsafe void nr(void* p0, ulong p1, void* p2, ulong p3);
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern unsafe void oh(NativeHandle16G* p0);
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern unsafe void oi(NativeHandle16F* p0);
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern unsafe void oj(NativeHandle16C* p0);
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern unsafe void ok(NativeHandle16E* p0);
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern unsafe void ol(NativeHandle16D* p0);
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern unsafe void qi(std.ca* p0);
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern unsafe void qj(std.bw* p0);
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern unsafe void sa(std.ck* p0);
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern unsafe void ss(std.bt* p0);
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern unsafe void su(std.bs* p0);
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern unsafe void ub(std.cu* p0);
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern unsafe void ud(std.bu* p0);
+
+   [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+   internal static extern unsafe void uf(std.bx* p0);
+
+   [DebuggerStepThrough]
+   [SecurityCritical]
+   internal static unsafe void wu(object value)
+   {
+      nint handle = (nint)GCHandle.Alloc(value);
+      StoredHandle = handle.ToPointer();
+   }
+
+   [DebuggerStepThrough]
+   [SecurityCritical]
+   internal static unsafe void ww()
+   {
+      nint handle = new nint(StoredHandle);
+      GCHandle _thisHandle = (GCHandle)handle;
+      _thisHandle.Free();
+      StoredHandle = null;
+   }
+
+   internal static unsafe void rp(PdfPage page, AcDwfMarkupCoreServices.PdfPageInfo* ppi)
+   {
+      page.PageNumber = ppi->m_pageNumber;
+      page.Width = ppi->m_width;
+      page.Height = ppi->m_height;
+   }
+}

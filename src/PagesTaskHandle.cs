@@ -1,0 +1,9 @@
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+
+[StructLayout(LayoutKind.Sequential, Size = 8)]
+[NativeCppClass]
+internal struct PagesTaskHandle
+{
+    private long _alignment;
+}

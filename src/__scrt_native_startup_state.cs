@@ -1,0 +1,4 @@
+internal enum __scrt_native_startup_state
+{
+    uninitialized
+}

@@ -1,0 +1,12 @@
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+
+namespace msclr
+{
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    internal struct an
+    {
+        private long _alignment;
+    }
+}

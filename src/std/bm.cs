@@ -1,0 +1,12 @@
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+
+namespace std
+{
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    [NativeCppClass]
+    internal struct bm
+    {
+        private long _alignment;
+    }
+}

@@ -1,0 +1,33 @@
+using System.Runtime.InteropServices;
+using Autodesk.AutoCAD.Underlay.PdfImport;
+using Xunit;
+
+public unsafe class Module1Tests
+{
+    [Fact]
+    public void TheStoredHandleLivesUntilTheLastReferenceIsReleased()
+    {
+        Assert.True(Module1.AcquireReference());
+        Assert.True(Module1.AcquireReference());
+
+        Module1.ReleaseReference();
+        Assert.True(Module1.HasStoredHandle());
+
+        Module1.ReleaseReference();
+        Assert.False(Module1.HasStoredHandle());
+    }
+
+    [Fact]
+    public void TheImportModelSetOnAHandleIsTheOneItGives()
+    {
+        msclr.ao holder;
+        *(long*)&holder = (long)GCHandle.ToIntPtr(GCHandle.Alloc(null));
+        AcPdfImportModel model = new AcPdfImportModel(null);
+
+        Module1.SetImportModel(&holder, model);
+
+        IImportModel got = Module1.GetImportModel((ImportModelHandle*)&holder);
+        Assert.Same(model, got);
+        Module1.FreeImportModelHandle((ImportModelHandle*)&holder);
+    }
+}
