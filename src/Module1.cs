@@ -736,7 +736,7 @@ internal partial class Module1
    [return: MarshalAs(UnmanagedType.U1)]
    internal static unsafe bool PointersEqual(std.cv* p0, std.cv* p1)
    {
-      return (*(long*)p0 != *(long*)p1) ? true : false;
+      return (*(long*)p0 == *(long*)p1) ? true : false;
    }
 
    internal static unsafe std.da* AssignContainerDa(std.da* p0, std.bx* _Cont)

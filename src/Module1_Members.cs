@@ -13,7 +13,8 @@ internal partial class Module1
    internal static unsafe delegate*<void>* kx;
    internal static unsafe delegate*<void>* lb;
    internal static ulong ky;
-   internal static uint __scrt_native_dllmain_reason;
+   // no reason (UINT_MAX) until the native DllMain sets one: 0 and 1 are detach and attach
+   internal static uint __scrt_native_dllmain_reason = uint.MaxValue;
    internal static __scrt_native_startup_state __scrt_current_native_startup_state;
 
    [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]

@@ -30,4 +30,19 @@ public unsafe class Module1Tests
         Assert.Same(model, got);
         Module1.FreeImportModelHandle((ImportModelHandle*)&holder);
     }
+
+    [Fact]
+    public void PointersEqualIsTrueForTheSamePointerOnly()
+    {
+        long first = 1, same = 1, other = 2;
+
+        Assert.True(Module1.PointersEqual((std.cv*)&first, (std.cv*)&same));
+        Assert.False(Module1.PointersEqual((std.cv*)&first, (std.cv*)&other));
+    }
+
+    [Fact]
+    public void ManagedCodeIsSafeOutsideTheNativeDllMain()
+    {
+        Assert.True(Module1.__scrt_is_safe_for_managed_code());
+    }
 }
