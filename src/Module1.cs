@@ -12,17 +12,17 @@ internal partial class Module1
    [FixedAddressValueType()]
    internal static int exitGuard;
    [FixedAddressValueType()]
-   internal static b.Progress LoadProgress;
+   internal static CrtImplementationDetails.Progress LoadProgress;
    [FixedAddressValueType()]
-   internal static b.Progress UnloadProgress;
+   internal static CrtImplementationDetails.Progress UnloadProgress;
    [FixedAddressValueType()]
    internal static int ExitRegistration;
    [FixedAddressValueType()]
    internal static bool ExitPending;
    [FixedAddressValueType()]
-   internal static b.Progress InitProgress;
+   internal static CrtImplementationDetails.Progress InitProgress;
    [FixedAddressValueType()]
-   internal static b.Progress CleanupProgress;
+   internal static CrtImplementationDetails.Progress CleanupProgress;
    [FixedAddressValueType()]
    internal static unsafe delegate*<void>* __onexitend_app_domain;
    [FixedAddressValueType()]
@@ -789,22 +789,22 @@ internal partial class Module1
 
    internal static void ThrowNestedLoadException(Exception innerException, Exception nestedException)
    {
-      throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+      throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
    }
 
    internal static void ThrowModuleLoadException(string errorMessage)
    {
-      throw new b.ModuleLoadException(errorMessage);
+      throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
    }
 
    internal static void ThrowModuleLoadExceptionWithInner(string errorMessage, Exception innerException)
    {
-      throw new b.ModuleLoadException(errorMessage, innerException);
+      throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
    }
 
    internal static void AddUninitializeHandler(EventHandler handler)
    {
-      b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+      CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
    }
 
    [return: MarshalAs(UnmanagedType.U1)]
@@ -857,26 +857,26 @@ internal partial class Module1
 
    internal static void ResetInitProgress()
    {
-      InitProgress = default(b.Progress);
+      InitProgress = default(CrtImplementationDetails.Progress);
    }
 
    internal static void ResetLoadProgress()
    {
-      LoadProgress = default(b.Progress);
+      LoadProgress = default(CrtImplementationDetails.Progress);
    }
 
    internal static void ResetCleanupProgress()
    {
-      CleanupProgress = default(b.Progress);
+      CleanupProgress = default(CrtImplementationDetails.Progress);
    }
 
    internal static void ResetUnloadProgress()
    {
-      UnloadProgress = default(b.Progress);
+      UnloadProgress = default(CrtImplementationDetails.Progress);
    }
 
    [SecuritySafeCritical]
-   internal static unsafe void InitFailureHandler(b.LanguageSupport* p)
+   internal static unsafe void InitFailureHandler(CrtImplementationDetails.LanguageSupport* p)
    {
       SetFailureMessage((MessageHolder*)p, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
       vr();
@@ -922,7 +922,7 @@ internal partial class Module1
    [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
    [SecurityCritical]
    [DebuggerStepThrough]
-   internal static unsafe void ReleaseLanguageSupport(b.LanguageSupport* p, Exception innerException)
+   internal static unsafe void ReleaseLanguageSupport(CrtImplementationDetails.LanguageSupport* p, Exception innerException)
    {
       try
       {
@@ -944,14 +944,14 @@ internal partial class Module1
    }
 
    [SecurityCritical]
-   internal static unsafe b.LanguageSupport* AllocateMessageHolder(b.LanguageSupport* p)
+   internal static unsafe CrtImplementationDetails.LanguageSupport* AllocateMessageHolder(CrtImplementationDetails.LanguageSupport* p)
    {
       AllocateMessageHandle((MessageHolder*)p);
       return p;
    }
 
    [SecurityCritical]
-   internal static unsafe void FreeMessageHolder(b.LanguageSupport* p)
+   internal static unsafe void FreeMessageHolder(CrtImplementationDetails.LanguageSupport* p)
    {
       FreeMessageHandle((MessageHolder*)p);
    }
@@ -959,7 +959,7 @@ internal partial class Module1
    [SecurityCritical]
    [DebuggerStepThrough]
    [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-   internal static unsafe void LoadModuleSafely(b.LanguageSupport* p)
+   internal static unsafe void LoadModuleSafely(CrtImplementationDetails.LanguageSupport* p)
    {
       bool needsDecreaseManagedInitCount = false;
       RuntimeHelpers.PrepareConstrainedRegions();
@@ -1127,7 +1127,7 @@ internal partial class Module1
    [DebuggerStepThrough]
    internal static ModuleHandle GetThisModuleHandle()
    {
-      return typeof(b.ThisModule).Module.ModuleHandle;
+      return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
    }
 
    [SecurityCritical]

@@ -32,7 +32,7 @@ internal partial class Module1
    internal static extern void vr();
 
    [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   internal static extern unsafe void wf(b.LanguageSupport* p0);
+   internal static extern unsafe void wf(CrtImplementationDetails.LanguageSupport* p0);
 
    [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern void _app_exit_callback();

@@ -3,7 +3,7 @@ using System.Runtime.Serialization;
 using System.Runtime.CompilerServices;
 using System.Security;
 
-namespace b
+namespace CrtImplementationDetails
 {
     [Serializable()]
     internal class ModuleLoadException : Exception

@@ -1,11 +1,11 @@
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 
-namespace b
+namespace CrtImplementationDetails
 {
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct LanguageSupport
+    internal struct ThisModule
     {
         private long _alignment;
     }
