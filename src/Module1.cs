@@ -829,15 +829,15 @@ internal partial class Module1
 
    [return: MarshalAs(UnmanagedType.U1)]
    [SecuritySafeCritical]
-   internal static bool ShouldRunManagedExit()
+   internal static bool NeedsInitialization()
    {
-      return (vn() && !kf) || (vo() && !kl && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized) ? true : false;
+      return (HasPerProcess() && !PerProcessInitialized) || (HasNative() && !NativeInitialized && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized) ? true : false;
    }
 
    [return: MarshalAs(UnmanagedType.U1)]
    internal static bool IsDomainInitialized()
    {
-      return kd;
+      return DomainInitialized;
    }
 
    internal static void ResetExitRegistration()
@@ -879,7 +879,7 @@ internal partial class Module1
    internal static unsafe void InitFailureHandler(CrtImplementationDetails.LanguageSupport* p)
    {
       SetFailureMessage((MessageHolder*)p, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-      vr();
+      InitializeDefaultDomain();
    }
 
    [SecurityCritical]
@@ -892,14 +892,14 @@ internal partial class Module1
    internal static unsafe int ExitCallbackCookie(void* cookie)
    {
       _exit_callback();
-      kf = false;
-      if (ki)
+      PerProcessInitialized = false;
+      if (NativeStartedByModule)
       {
          _cexit();
          __scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
-         ki = false;
+         NativeStartedByModule = false;
       }
-      kl = false;
+      NativeInitialized = false;
       return 0;
    }
 
@@ -910,11 +910,11 @@ internal partial class Module1
    {
       if (ExitRegistration != 0 && Interlocked.Exchange(ref exitGuard, 1) == 0)
       {
-         bool num = Interlocked.Decrement(ref kg) == 0;
+         bool isLast = Interlocked.Decrement(ref ManagedInitCount) == 0;
          RunAppExitCallback();
-         if (num)
+         if (isLast)
          {
-            wi();
+            UninitializeDefaultDomain();
          }
       }
    }
@@ -926,11 +926,11 @@ internal partial class Module1
    {
       try
       {
-         bool num = Interlocked.Decrement(ref kg) == 0;
+         bool isLast = Interlocked.Decrement(ref ManagedInitCount) == 0;
          RunAppExitCallback();
-         if (num)
+         if (isLast)
          {
-            wi();
+            UninitializeDefaultDomain();
          }
       }
       catch (Exception nestedException)
@@ -972,10 +972,10 @@ internal partial class Module1
          }
          finally
          {
-            Interlocked.Increment(ref kg);
+            Interlocked.Increment(ref ManagedInitCount);
             needsDecreaseManagedInitCount = true;
          }
-         wf(p);
+         LoadModule(p);
       }
       catch (Exception innerException)
       {
@@ -1048,7 +1048,7 @@ internal partial class Module1
    internal static unsafe void StoreHandleValue(object value)
    {
       StoredHandle = null;
-      wu(value);
+      AllocateStoredHandle(value);
    }
 
    [DebuggerStepThrough]
@@ -1076,7 +1076,7 @@ internal partial class Module1
       ReferenceCount--;
       if (ReferenceCount == 0)
       {
-         ww();
+         FreeStoredHandle();
       }
    }
 
@@ -1102,9 +1102,9 @@ internal partial class Module1
       if (AcquireReference() == isSscliMode)
       {
          nint s = Marshal.AllocHGlobal((nint)256);
-         kx = (delegate*<void>*)EncodePointer(s.ToPointer());
-         lb = kx;
-         ky = 32uL;
+         __onexitbegin_m = (delegate*<void>*)EncodePointer(s.ToPointer());
+         __onexitend_m = __onexitbegin_m;
+         __exit_list_size = 32uL;
          return 1;
       }
       return num;

@@ -5,34 +5,34 @@ using Autodesk.AutoCAD.Underlay.PdfServices;
 
 internal partial class Module1
 {
-   internal static int kg;
-   internal static bool kd;
-   internal static bool kf;
-   internal static bool ki;
-   internal static bool kl;
-   internal static unsafe delegate*<void>* kx;
-   internal static unsafe delegate*<void>* lb;
-   internal static ulong ky;
+   internal static int ManagedInitCount;
+   internal static bool DomainInitialized;
+   internal static bool PerProcessInitialized;
+   internal static bool NativeStartedByModule;
+   internal static bool NativeInitialized;
+   internal static unsafe delegate*<void>* __onexitbegin_m;
+   internal static unsafe delegate*<void>* __onexitend_m;
+   internal static ulong __exit_list_size;
    // no reason (UINT_MAX) until the native DllMain sets one: 0 and 1 are detach and attach
    internal static uint __scrt_native_dllmain_reason = uint.MaxValue;
    internal static __scrt_native_startup_state __scrt_current_native_startup_state;
 
    [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   internal static extern void wi();
+   internal static extern void UninitializeDefaultDomain();
 
    [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    [return: MarshalAs(UnmanagedType.U1)]
-   internal static extern bool vn();
+   internal static extern bool HasPerProcess();
 
    [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    [return: MarshalAs(UnmanagedType.U1)]
-   internal static extern bool vo();
+   internal static extern bool HasNative();
 
    [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   internal static extern void vr();
+   internal static extern void InitializeDefaultDomain();
 
    [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   internal static extern unsafe void wf(CrtImplementationDetails.LanguageSupport* p0);
+   internal static extern unsafe void LoadModule(CrtImplementationDetails.LanguageSupport* p0);
 
    [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern void _app_exit_callback();
@@ -105,7 +105,7 @@ internal partial class Module1
 
    [DebuggerStepThrough]
    [SecurityCritical]
-   internal static unsafe void wu(object value)
+   internal static unsafe void AllocateStoredHandle(object value)
    {
       nint handle = (nint)GCHandle.Alloc(value);
       StoredHandle = handle.ToPointer();
@@ -113,7 +113,7 @@ internal partial class Module1
 
    [DebuggerStepThrough]
    [SecurityCritical]
-   internal static unsafe void ww()
+   internal static unsafe void FreeStoredHandle()
    {
       nint handle = new nint(StoredHandle);
       GCHandle _thisHandle = (GCHandle)handle;
