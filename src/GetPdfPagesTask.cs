@@ -91,7 +91,7 @@ unsafe internal class GetPdfPagesTask : IGetPdfPagesTask
     public void NotifyPageReady(AcDwfMarkupCoreServices.PdfPageInfo* ppi)
     {
         PdfPage page = new PdfPage();
-        Module1.rp(page, ppi);
+        Module1.CopyPageInfo(page, ppi);
         if (!mbDisposed)
         {
             raise_PageReady(page);

@@ -291,7 +291,7 @@ internal partial class Module1
       {
          if (ptr != null)
          {
-            result = mi(ptr, settings);
+            result = ConstructBindSettingsDialogImp(ptr, settings);
             isSuccess = true;
          }
          else
@@ -319,7 +319,7 @@ internal partial class Module1
       {
          if (ptr != null)
          {
-            result = na(ptr, pSettings);
+            result = ConstructImportDialogImp(ptr, pSettings);
             isSuccess = true;
          }
          else
@@ -352,7 +352,7 @@ internal partial class Module1
       ulong num = (ulong)(*(long*)_Capacity);
       if (num > 9223372036854775807uL)
       {
-         lj();
+         ThrowLengthError();
       }
       void* result = AllocateBytes(num * 2uL);
       *(long*)_Capacity = *(long*)_Capacity + (-1L);
@@ -377,18 +377,18 @@ internal partial class Module1
       }
       if (_Bytes >= 4096uL)
       {
-         return mf(_Bytes);
+         return AllocateLargeBytes(_Bytes);
       }
       return @new(_Bytes);
    }
 
    [return: MarshalAs(UnmanagedType.U1)]
-   internal static unsafe bool IsHandleNull(msclr.an* p)
+   internal static unsafe bool IsHandleNull(msclr.AutoWindowHandle* p)
    {
       return (GetWindow((WindowHandle*)p) == null) ? true : false;
    }
 
-   internal static unsafe string NullCheckText(msclr.an* p)
+   internal static unsafe string NullCheckText(msclr.AutoWindowHandle* p)
    {
       return ((GetWindow((WindowHandle*)p) != null) ? msclr._detail_class._safe_true : msclr._detail_class._safe_false);
    }
@@ -429,7 +429,7 @@ internal partial class Module1
       *(long*)p = 0L;
    }
 
-   internal static unsafe void SetWindow(msclr.an* p, Window _new_ptr)
+   internal static unsafe void SetWindow(msclr.AutoWindowHandle* p, Window _new_ptr)
    {
       if (GetWindow((WindowHandle*)p) != _new_ptr)
       {
@@ -442,7 +442,7 @@ internal partial class Module1
       }
    }
 
-   internal static unsafe void SetImportModel(msclr.ao* p, AcPdfImportModel _new_ptr)
+   internal static unsafe void SetImportModel(msclr.AutoImportModelHandle* p, AcPdfImportModel _new_ptr)
    {
       if ((object)GetImportModel((ImportModelHandle*)p) != (object)_new_ptr)
       {
@@ -477,7 +477,7 @@ internal partial class Module1
 
    internal static unsafe void DestroyAcString(AcString* p)
    {
-      ng(p);
+      AcStringDestructor(p);
    }
 
    internal static unsafe int SafeMemoryCopy(void* _Destination, ulong _DestinationSize, void* _Source, ulong _SourceSize)
@@ -592,7 +592,7 @@ internal partial class Module1
    [return: MarshalAs(UnmanagedType.U1)]
    internal static unsafe bool ContainsString(AcString* p, AcString* acs)
    {
-      return pa(p, nh(acs)) != 0;
+      return pa(p, GetAcStringChars(acs)) != 0;
    }
 
    internal static unsafe std.cb* GetElementAt(std.ca* p, ulong _Pos)
@@ -715,7 +715,7 @@ internal partial class Module1
 
    internal static unsafe void* FreeAcString(AcString* p, uint A_0)
    {
-      ng(p);
+      AcStringDestructor(p);
       if ((A_0 & 1) != 0)
       {
          if ((A_0 & 4) == 0)

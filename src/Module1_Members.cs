@@ -41,22 +41,22 @@ internal partial class Module1
    internal static extern void _exit_callback();
 
    [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   internal static extern unsafe AcPdfBindSettingsDialogImp* mi(AcPdfBindSettingsDialogImp* p0, IAcPdfImportSettings* p1);
+   internal static extern unsafe AcPdfBindSettingsDialogImp* ConstructBindSettingsDialogImp(AcPdfBindSettingsDialogImp* p0, IAcPdfImportSettings* p1);
 
    [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   internal static extern unsafe AcPdfImportDialogImp* na(AcPdfImportDialogImp* p0, IAcPdfImportSettings* p1);
+   internal static extern unsafe AcPdfImportDialogImp* ConstructImportDialogImp(AcPdfImportDialogImp* p0, IAcPdfImportSettings* p1);
 
    [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   internal static extern unsafe void* mf(ulong p0);
+   internal static extern unsafe void* AllocateLargeBytes(ulong p0);
 
    [DllImport("AcPdfImportMgd.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   internal static extern void lj();
+   internal static extern void ThrowLengthError();
 
    [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   internal static extern unsafe void ng(AcString* p0);
+   internal static extern unsafe void AcStringDestructor(AcString* p0);
 
    [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-   internal static extern unsafe char* nh(AcString* p0);
+   internal static extern unsafe char* GetAcStringChars(AcString* p0);
 
    [DllImport("accore.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
    internal static extern unsafe int pa(AcString* p0, char* p1);
@@ -121,7 +121,7 @@ internal partial class Module1
       StoredHandle = null;
    }
 
-   internal static unsafe void rp(PdfPage page, AcDwfMarkupCoreServices.PdfPageInfo* ppi)
+   internal static unsafe void CopyPageInfo(PdfPage page, AcDwfMarkupCoreServices.PdfPageInfo* ppi)
    {
       page.PageNumber = ppi->m_pageNumber;
       page.Width = ppi->m_width;

@@ -20,7 +20,7 @@ public unsafe class Module1Tests
     [Fact]
     public void TheImportModelSetOnAHandleIsTheOneItGives()
     {
-        msclr.ao holder;
+        msclr.AutoImportModelHandle holder;
         *(long*)&holder = (long)GCHandle.ToIntPtr(GCHandle.Alloc(null));
         AcPdfImportModel model = new AcPdfImportModel(null);
 

@@ -5,7 +5,7 @@ namespace msclr
 {
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct an
+    internal struct AutoImportModelHandle
     {
         private long _alignment;
     }

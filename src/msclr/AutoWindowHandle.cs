@@ -5,7 +5,7 @@ namespace msclr
 {
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     [NativeCppClass]
-    internal struct ao
+    internal struct AutoWindowHandle
     {
         private long _alignment;
     }
