@@ -10,6 +10,6 @@ public class ExtensionApplication_App : IExtensionApplication
 
     public virtual void Terminate()
     {
-        Module1.termaniateDwfMarkupHost();
+        Module1.terminateDwfMarkupHost();
     }
 }

@@ -654,7 +654,7 @@ internal partial class Module1
       Autodesk.AutoCAD.Underlay.PdfServices.DwfMarkup.Host = (Autodesk.AutoCAD.Underlay.PdfServices.IDwfMarkupHost)new DwfMarkupHost();
    }
 
-   internal static void termaniateDwfMarkupHost()
+   internal static void terminateDwfMarkupHost()
    {
       Autodesk.AutoCAD.Underlay.PdfServices.DwfMarkup.Host = null;
    }
