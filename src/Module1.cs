@@ -304,7 +304,7 @@ internal partial class Module1
       {
          if (!isSuccess)
          {
-            delete((void*)ptr, 24uL);
+            delete(ptr, 24uL);
          }
       }
       return (AcPdfBindSettingsDialog*)result;
@@ -332,7 +332,7 @@ internal partial class Module1
       {
          if (!isSuccess)
          {
-            delete((void*)ptr, 24uL);
+            delete(ptr, 24uL);
          }
       }
       return (AcPdfImportDialog*)result;
@@ -350,7 +350,7 @@ internal partial class Module1
    {
       *(long*)_Capacity = *(long*)_Capacity + 1L;
       ulong num = (ulong)(*(long*)_Capacity);
-      if (num > 9223372036854775807uL)
+      if (num > long.MaxValue)
       {
          ThrowLengthError();
       }
@@ -385,7 +385,7 @@ internal partial class Module1
    [return: MarshalAs(UnmanagedType.U1)]
    internal static unsafe bool IsHandleNull(msclr.AutoWindowHandle* p)
    {
-      return (GetWindow((WindowHandle*)p) == null) ? true : false;
+      return GetWindow((WindowHandle*)p) == null;
    }
 
    internal static unsafe string NullCheckText(msclr.AutoWindowHandle* p)
@@ -444,7 +444,7 @@ internal partial class Module1
 
    internal static unsafe void SetImportModel(msclr.AutoImportModelHandle* p, AcPdfImportModel _new_ptr)
    {
-      if ((object)GetImportModel((ImportModelHandle*)p) != (object)_new_ptr)
+      if (GetImportModel((ImportModelHandle*)p) != _new_ptr)
       {
          AcPdfImportModel acPdfImportModel = GetImportModel((ImportModelHandle*)p);
          if (acPdfImportModel != null)
@@ -488,19 +488,19 @@ internal partial class Module1
       }
       if (_Destination == null)
       {
-         *(int*)_errno() = 22;
+         *_errno() = 22;
          _invalid_parameter_noinfo();
          return 22;
       }
       if (_Source == null)
       {
-         *(int*)_errno() = 22;
+         *_errno() = 22;
          _invalid_parameter_noinfo();
          return 22;
       }
       if (_DestinationSize < _SourceSize)
       {
-         *(int*)_errno() = 34;
+         *_errno() = 34;
          _invalid_parameter_noinfo();
          return 34;
       }
@@ -562,11 +562,11 @@ internal partial class Module1
       {
          if (bSameBuffer)
          {
-            SafeMemoryCopy((void*)pDest, (ulong)nBufLen * 8uL, (void*)pSource, (ulong)nCount * 8uL);
+            SafeMemoryCopy(pDest, (ulong)nBufLen * 8uL, pSource, (ulong)nCount * 8uL);
          }
          else
          {
-            nr((void*)pDest, (ulong)nBufLen * 8uL, (void*)pSource, (ulong)nCount * 8uL);
+            nr(pDest, (ulong)nBufLen * 8uL, pSource, (ulong)nCount * 8uL);
          }
       }
    }
@@ -651,7 +651,7 @@ internal partial class Module1
 
    internal static void initializeDwfMarkupHost()
    {
-      Autodesk.AutoCAD.Underlay.PdfServices.DwfMarkup.Host = (Autodesk.AutoCAD.Underlay.PdfServices.IDwfMarkupHost)new DwfMarkupHost();
+      Autodesk.AutoCAD.Underlay.PdfServices.DwfMarkup.Host = new DwfMarkupHost();
    }
 
    internal static void terminateDwfMarkupHost()
@@ -727,7 +727,7 @@ internal partial class Module1
          }
          else
          {
-            delete((void*)p, 48uL);
+            delete(p, 48uL);
          }
       }
       return p;
@@ -736,7 +736,7 @@ internal partial class Module1
    [return: MarshalAs(UnmanagedType.U1)]
    internal static unsafe bool PointersEqual(std.cv* p0, std.cv* p1)
    {
-      return (*(long*)p0 == *(long*)p1) ? true : false;
+      return *(long*)p0 == *(long*)p1;
    }
 
    internal static unsafe std.da* AssignContainerDa(std.da* p0, std.bx* _Cont)
@@ -831,7 +831,7 @@ internal partial class Module1
    [SecuritySafeCritical]
    internal static bool NeedsInitialization()
    {
-      return (HasPerProcess() && !PerProcessInitialized) || (HasNative() && !NativeInitialized && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized) ? true : false;
+      return (HasPerProcess() && !PerProcessInitialized) || (HasNative() && !NativeInitialized && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized);
    }
 
    [return: MarshalAs(UnmanagedType.U1)]
@@ -1056,7 +1056,7 @@ internal partial class Module1
    [return: MarshalAs(UnmanagedType.U1)]
    internal static bool HasStoredHandle()
    {
-      return (GetStoredHandleValue() != null) ? true : false;
+      return GetStoredHandleValue() != null;
    }
 
    [SecurityCritical]
@@ -1097,9 +1097,7 @@ internal partial class Module1
    [SecurityCritical]
    internal static unsafe int _initatexit_m()
    {
-      bool isSscliMode = true;
-      int num = 0;
-      if (AcquireReference() == isSscliMode)
+      if (AcquireReference())
       {
          nint s = Marshal.AllocHGlobal((nint)256);
          __onexitbegin_m = (delegate*<void>*)EncodePointer(s.ToPointer());
@@ -1107,14 +1105,13 @@ internal partial class Module1
          __exit_list_size = 32uL;
          return 1;
       }
-      return num;
+      return 0;
    }
 
    [SecurityCritical]
    internal static unsafe int _initatexit_app_domain()
    {
-      bool isSscliMode = true;
-      if (AcquireReference() == isSscliMode)
+      if (AcquireReference())
       {
          nint s = Marshal.AllocHGlobal((nint)256);
          __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(s.ToPointer());
