@@ -42,25 +42,25 @@ unsafe internal partial class AcPdfShxTextFontDefinition : IFontDefinition, IDis
             this.m_sampleText = null;
             this.m_shxFontName = shxFontName;
             this.m_shxFontPath = shxFontPath;
-            string str;
+            string bigFontKey;
             if (string.IsNullOrEmpty(bigFontName))
             {
-                str = "?";
+                bigFontKey = "?";
             }
             else
             {
-                str = bigFontName.ToLowerInvariant();
+                bigFontKey = bigFontName.ToLowerInvariant();
             }
-            string str1;
+            string shxFontKey;
             if (string.IsNullOrEmpty(shxFontName))
             {
-                str1 = "?";
+                shxFontKey = "?";
             }
             else
             {
-                str1 = shxFontName.ToLowerInvariant();
+                shxFontKey = shxFontName.ToLowerInvariant();
             }
-            this.m_sortKey = string.Format("{0}-{1}", str1, str);
+            this.m_sortKey = string.Format("{0}-{1}", shxFontKey, bigFontKey);
             GC.KeepAlive(this);
         }
 
