@@ -139,36 +139,36 @@ namespace CrtImplementationDetails
         //     A string representation of the object (see System.Object.ToString).
         public override string ToString()
         {
-            object[] p;
-            string t;
-            string t2;
+            object[] args;
+            string nestedText;
+            string innerText;
             if (base.InnerException != null)
             {
-                t2 = base.InnerException.ToString();
+                innerText = base.InnerException.ToString();
             }
             else
             {
-                t2 = string.Empty;
+                innerText = string.Empty;
             }
             if (m_nested != null)
             {
-                t = m_nested.ToString();
+                nestedText = m_nested.ToString();
             }
             else
             {
-                t = string.Empty;
+                nestedText = string.Empty;
             }
-            string t4;
+            string message;
             if (Message != null)
             {
-                t4 = Message;
+                message = Message;
             }
             else
             {
-                t4 = string.Empty;
+                message = string.Empty;
             }
-            p = new object[] { GetType(), t4, t2, t };
-            string result = string.Format(formatString, p);
+            args = new object[] { GetType(), message, innerText, nestedText };
+            string result = string.Format(formatString, args);
             GC.KeepAlive(this);
             return result;
 
